@@ -2,12 +2,10 @@ using System;
 using Livet;
 using Livet.Commands;
 using Livet.Messaging;
-using Livet.Messaging.IO;
 using Livet.EventListeners;
 using Livet.Messaging.Windows;
 using ReCalcPackagePrice.Models.Package;
 using ReCalcPackagePrice.Models;
-using ReCalcPackagePrice.Models.Category;
 
 namespace ReCalcPackagePrice.ViewModels {
 	public class EditConstructionPriceViewModel : ViewModel {

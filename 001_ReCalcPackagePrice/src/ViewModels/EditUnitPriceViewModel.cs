@@ -2,7 +2,6 @@ using System;
 using Livet;
 using Livet.Commands;
 using Livet.Messaging;
-using Livet.Messaging.IO;
 using Livet.EventListeners;
 using Livet.Messaging.Windows;
 using ReCalcPackagePrice.Models.Package;

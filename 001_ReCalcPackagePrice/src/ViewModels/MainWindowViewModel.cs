@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using Livet;
 using Livet.Commands;
 using Livet.Messaging;
-using Livet.Messaging.IO;
 using Livet.Messaging.Windows;
 using ReCalcPackagePrice.Models;
 
