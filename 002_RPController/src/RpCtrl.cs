@@ -44,6 +44,7 @@ namespace RPController
 
         private void OnCompleted()
         {
+            Completed?.Invoke(this, EventArgs.Empty);
         }
         #endregion
 
@@ -85,6 +86,7 @@ namespace RPController
                         // With asynchronous output reading, this also waits until the tool's
                         // output stream is drained.
                         p.WaitForExit();
+                        OnCompleted();
                     }
                 }
                 finally
