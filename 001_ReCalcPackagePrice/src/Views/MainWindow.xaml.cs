@@ -1,4 +1,5 @@
 using Microsoft.Win32;
+using ReCalcPackagePrice.Models;
 using ReCalcPackagePrice.ViewModels;
 using System.Windows;
 using System.Windows.Controls;
@@ -12,12 +13,19 @@ namespace ReCalcPackagePrice.Views
     public partial class MainWindow : RibbonWindow
     {
         /// <summary>
-        /// Bindings and commands live in the view model; this code-behind only loads the XAML.
+        /// Bindings and commands live in the view model; this code-behind only loads the XAML and
+        /// passes the tree's selection on, since TreeView.SelectedItem cannot be bound.
         /// </summary>
         public MainWindow()
         {
             InitializeComponent();
         }
 
+        private void Categories_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
+        {
+            var vm = (MainWindowViewModel)DataContext;
+            vm.SelectedCategory = e.NewValue as Category;
+            vm.ChangeNamesCommand.Execute();
+        }
     }
 }
