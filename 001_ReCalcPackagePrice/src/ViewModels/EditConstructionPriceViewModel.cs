@@ -174,7 +174,18 @@ namespace ReCalcPackagePrice.ViewModels {
 			if (vm1.DialogResult == false)
 				return;
 			IPricePart tmp = null;
-			var r = RegionalIdRecalculator.Calculate(vm1.SelectedShape.種別ID, vm1.SelectedShape.分類ID, vm1.SelectedShape.名称ID);
+			// A 損料 price asks which basis to use; its 単価種類ID goes to the recalculation. The
+			// name is read through a new accessor, as the selector's one is disposed.
+			int sonryoType = -1;
+			using (var acc = DbAccessor.GetInstance())
+				if (acc.GetName(vm1.SelectedShape.種別ID, vm1.SelectedShape.分類ID, vm1.SelectedShape.名称ID).単価ID == UsablePriceTypeId.SonryoTanka) {
+					var svm = new SelectSonryoTypeViewModel();
+					Messenger.Raise(new TransitionMessage(typeof(Views.SelectSonryoTypeWindow), svm, TransitionMode.Modal));
+					if (!svm.DialogResult)
+						return;
+					sonryoType = svm.SelectedValue;
+				}
+			var r = RegionalIdRecalculator.Calculate(vm1.SelectedShape.種別ID, vm1.SelectedShape.分類ID, vm1.SelectedShape.名称ID, sonryoType);
 			// Without a regional id no replacement is built and the part stays as it is.
 			int regionalId = 0;
 			if (r != null)

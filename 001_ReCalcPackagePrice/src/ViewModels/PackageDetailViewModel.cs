@@ -385,7 +385,20 @@ namespace ReCalcPackagePrice.ViewModels
             {
                 pck::IPricePart newPart = null;
 
-                var regionalId = md::RegionalIdRecalculator.Calculate(tvm.SelectedShape.種別ID, tvm.SelectedShape.分類ID, tvm.SelectedShape.名称ID, -1);
+                // A 損料 price asks which basis to use; its 単価種類ID goes to the recalculation.
+                // The name is read through a new accessor, as the selector's one is disposed.
+                int sonryoType = -1;
+                using (var dba = md::DbAccessor.GetInstance())
+                    if (dba.GetName(tvm.SelectedShape.種別ID, tvm.SelectedShape.分類ID, tvm.SelectedShape.名称ID).単価ID == UsablePriceTypeId.SonryoTanka)
+                    {
+                        var svm = new SelectSonryoTypeViewModel();
+                        Messenger.Raise(new TransitionMessage(typeof(vw::SelectSonryoTypeWindow), svm, TransitionMode.Modal));
+                        if (!svm.DialogResult)
+                            return;
+                        sonryoType = svm.SelectedValue;
+                    }
+
+                var regionalId = md::RegionalIdRecalculator.Calculate(tvm.SelectedShape.種別ID, tvm.SelectedShape.分類ID, tvm.SelectedShape.名称ID, sonryoType);
                 int localRegionId = 0;
 
                 // If no regional id can be found, the change is dropped.
