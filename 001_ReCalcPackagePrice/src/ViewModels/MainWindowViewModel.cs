@@ -405,16 +405,20 @@ namespace ReCalcPackagePrice.ViewModels
 
         private void LoadRoundingSettingComboBoxItems(string settingName = "")
         {
+            // Read before the list is replaced: the window's combo box clears its bound selection,
+            // and with it App.CurrentRoundingSetting, when its items change.
+            var current = App.CurrentRoundingSetting;
+
             // Each call yields a new collection, which triggers the settings command refresh.
             SettingsItemsSource = RoundingSetting.LoadFromFiles();
 
             // プログラム設定ファイルにも明示しているものがなければ抜ける
-            if (App.CurrentRoundingSetting == null && string.IsNullOrWhiteSpace(settingName))
+            if (current == null && string.IsNullOrWhiteSpace(settingName))
                 return;
 
             // 外部から指定があれば、それを設定する（置換対象想定）
             if (string.IsNullOrWhiteSpace(settingName))
-                settingName = App.CurrentRoundingSetting.Name;
+                settingName = current.Name;
 
             // SingleOrDefault gives null when no file has that name and throws on duplicate names.
             // A null here also clears App.CurrentRoundingSetting through the setter.
