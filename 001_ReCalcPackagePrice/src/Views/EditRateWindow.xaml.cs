@@ -1,4 +1,5 @@
 using System.Windows;
+using ReCalcPackagePrice.ViewModels;
 
 namespace ReCalcPackagePrice.Views
 {
@@ -10,6 +11,11 @@ namespace ReCalcPackagePrice.Views
         public EditRateWindow()
         {
             InitializeComponent();
+        }
+
+        private void Window_Loaded(object sender, RoutedEventArgs e)
+        {
+            ((EditRateViewModel)DataContext).Initialize();
         }
     }
 }
