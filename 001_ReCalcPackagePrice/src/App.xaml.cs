@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows;
 using Livet;
 using ReCalcPackagePrice.Models;
+using ReCalcPackagePrice.Properties;
 using ReCalcPackagePrice.ViewModels;
 using ReCalcPackagePrice.Views;
 
@@ -91,13 +93,34 @@ namespace ReCalcPackagePrice
             };
             ModifiedPackagePriceFileName = args["-f"];
 
+            // プログラム設定ファイルが指定する端数処理設定（保存されたものになければ null）
+            CurrentRoundingSetting = RoundingSetting.LoadFromFiles().FirstOrDefault(x => x.Name == Settings.Default.RoundingSettingName);
+
             var vm = new MainWindowViewModel();
-            vm.Initialize();
+            try
+            {
+                vm.Initialize();
+            }
+            catch (FileNotFoundException ex)
+            {
+                // データベースが指定されていない、または存在しない
+                MessageBox.Show(ex.Message);
+                Shutdown();
+                return;
+            }
             var window = new MainWindow { DataContext = vm };
             // 表示し終えてから、起動元が指定した詳細画面を直接開く
             window.ContentRendered += (sender, args2) => vm.ShowDetailWindowDirect();
             window.Closed += (sender, args2) => vm.Dispose();
             window.Show();
+        }
+
+        protected override void OnExit(ExitEventArgs e)
+        {
+            // 選ばれている端数処理設定を次の起動のために保存する
+            Settings.Default.RoundingSettingName = CurrentRoundingSetting == null ? "" : CurrentRoundingSetting.Name;
+            Settings.Default.Save();
+            base.OnExit(e);
         }
     }
 }

@@ -12,5 +12,17 @@ namespace ReCalcPackagePrice.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string RoundingSettingName {
+            get {
+                return ((string)(this["RoundingSettingName"]));
+            }
+            set {
+                this["RoundingSettingName"] = value;
+            }
+        }
     }
 }

@@ -275,6 +275,7 @@ namespace ReCalcPackagePrice.ViewModels
                 // throws.
                 this.Visible = Visibility.Hidden;
                 this.Messenger.Raise(tm);
+                UpdateCorrectionValue();
             }
             finally
             {
@@ -448,6 +449,7 @@ namespace ReCalcPackagePrice.ViewModels
             {
                 this.Visible = Visibility.Hidden;
                 this.Messenger.Raise(tm);
+                UpdateCorrectionValue();
             }
             finally
             {

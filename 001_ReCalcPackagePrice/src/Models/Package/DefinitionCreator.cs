@@ -67,16 +67,21 @@ namespace ReCalcPackagePrice.Models.Package
         }
 
         /// <summary>
-        /// 補正値を外した形状IDに、いま有効な補正（夜間を優先）の値を足す。
+        /// 形状IDに含まれる補正値（夜間、次に除雪）から App の補正を有効にし、補正値を外した形状IDを返す。
         /// </summary>
         public static int SetCorrectionValue(int shapeId)
         {
-            var id = shapeId % App.SnowCorrectionValue;
-            if (App.IsNightCorrection)
-                return id + App.NightCorrectionValue;
-            if (App.IsSnowCorrection)
-                return id + App.SnowCorrectionValue;
-            return id;
+            if (shapeId >= App.NightCorrectionValue)
+            {
+                App.IsNightCorrection = true;
+                shapeId -= App.NightCorrectionValue;
+            }
+            if (shapeId >= App.SnowCorrectionValue)
+            {
+                App.IsSnowCorrection = true;
+                shapeId -= App.SnowCorrectionValue;
+            }
+            return shapeId;
         }
 
         /// <summary>
