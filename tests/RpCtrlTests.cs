@@ -37,12 +37,18 @@ public unsafe class RpCtrlTests
         // 置くので、bin にある本物の ReCalcPackagePrice.exe には触れない。本物が見えるときは上書きせず失敗する。
         var tool = Path.Combine(ctrl.GetModulePath(), "ReCalcPackagePrice.exe");
         Assert.False(File.Exists(tool), "shadow copy is off; not overwriting " + tool);
+        var done = new ManualResetEvent(false);
+        ctrl.Completed += (o, e) => done.Set();
+        // ツールがなくても Completed は発生し、Result は null のまま。
+        ctrl.Run();
+        Assert.True(done.WaitOne(10000));
+        Assert.Null(ctrl.Result);
+        done.Reset();
+
         File.WriteAllText(tool, "#!/bin/sh\necho hello\necho /ARGS__3__4__5__100__f__n__s\necho bye\n");
         Process.Start("chmod", "+x \"" + tool + "\"").WaitForExit();
         try
         {
-            var done = new ManualResetEvent(false);
-            ctrl.Completed += (o, e) => done.Set();
             ctrl.Run();
             Assert.True(done.WaitOne(10000));
             Assert.Equal("/ARGS__3__4__5__100__f__n__s", ctrl.Result);

@@ -67,6 +67,7 @@ namespace RPController
         {
             using (var p = new Process())
             {
+                var reading = false;
                 try
                 {
                     // The tool is expected in the same directory as this assembly.
@@ -83,15 +84,19 @@ namespace RPController
                     if (p.Start())
                     {
                         p.BeginOutputReadLine();
+                        reading = true;
                         // With asynchronous output reading, this also waits until the tool's
                         // output stream is drained.
                         p.WaitForExit();
-                        OnCompleted();
                     }
                 }
                 finally
                 {
-                    p.CancelOutputRead();
+                    // Output reading was never begun when the tool is missing or fails to start.
+                    // Completed is raised then too, with Result null, so the host stops waiting.
+                    if (reading)
+                        p.CancelOutputRead();
+                    OnCompleted();
                 }
             }
         }
