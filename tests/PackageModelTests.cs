@@ -51,5 +51,15 @@ namespace ReCalcPackagePrice.Tests
             setter.SetValue(part, new string('あ', limit / 2));
             Assert.False(part.HasError);
         }
+
+        [Fact]
+        public void ConstructionPriceCloneKeepsItsOwnErrors()
+        {
+            var original = new ConstructionPriceComposition { ShortName = "a" };
+            var clone = (ConstructionPriceComposition)original.DeepClone();
+            clone.ShortName = new string('あ', 5);
+            Assert.NotNull(clone["ShortName"]);
+            Assert.False(original.HasError);
+        }
     }
 }

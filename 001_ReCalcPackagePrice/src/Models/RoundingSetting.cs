@@ -339,11 +339,20 @@ namespace ReCalcPackagePrice.Models
 		public bool SaveChangesToFile()
 		{
 			var targetFilePath = Path.Combine(App.StartupPath, SETTING_FILE_DIR, String.Format("{0}.{1}", Name, SETTING_FILE_EXTENTION)); ;
-			// A renamed setting moves its old file to the new name before rewriting; File.Move
-			// throws if a file with the new name already exists.
-			if (!FilePath.Equals(targetFilePath))
+			// The old file is looked for in the setting folder by its name, as the stored path may
+			// lie elsewhere once the program's folder has moved.
+			var currentFilePath = Path.Combine(App.StartupPath, SETTING_FILE_DIR, Path.GetFileName(FilePath));
+			// A renamed setting moves its old file to the new name before rewriting; another
+			// setting's file with the new name is overwritten only if the user agrees.
+			if (!currentFilePath.Equals(targetFilePath))
 			{
-				File.Move(FilePath, targetFilePath);
+				if (File.Exists(targetFilePath) && !currentFilePath.Equals(targetFilePath, StringComparison.OrdinalIgnoreCase))
+				{
+					if (MessageBox.Show("同じ名称の設定があります。\n上書きしてもいいですか？", "確認", MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
+						return false;
+					File.Delete(targetFilePath);
+				}
+				File.Move(currentFilePath, targetFilePath);
 			}
 			BeforeSave(targetFilePath);
 			ProtobufSerializer.Serialize(targetFilePath, this);

@@ -50,7 +50,8 @@ namespace ReCalcPackagePrice.UserControls
             var pw = obj as PackageCompositionControl;
             // Changes raised on any other DependencyObject type are ignored.
             if (pw == null) { return; }
-            pw.SelectedCompositionItem = (Composition)e.NewValue;
+            // SetCurrentValue keeps a binding on the property, which SetValue would replace.
+            pw.SetCurrentValue(SelectedItemProperty, e.NewValue);
         }
     }
 }

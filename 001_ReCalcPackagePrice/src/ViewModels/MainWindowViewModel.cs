@@ -99,6 +99,7 @@ namespace ReCalcPackagePrice.ViewModels
                     return;
                 _SelectedShape = value;
                 RaisePropertyChanged("SelectedShape");
+                ShowDetailWindowCommand.RaiseCanExecuteChanged();
             }
         }
 
@@ -248,7 +249,7 @@ namespace ReCalcPackagePrice.ViewModels
         public Boolean CanShowDetailWindow()
         {
             //保存データであり、選択されたアイテムなら表示できる
-            if (this.SelectedCategory != null && this.SelectedCategory.HasDetails)
+            if (this.SelectedCategory != null && this.SelectedCategory.HasDetails && this.SelectedShape != null)
                 return true;
             else
                 return false;

@@ -215,6 +215,8 @@ namespace ReCalcPackagePrice.Models.Package
             var materialAmount = new decimal(0);
             var adjustingValue = new decimal(0);
             decimal temp;
+            // Without a chosen rounding setting nothing is rounded, as in PriceCalculator.
+            var setting = App.CurrentRoundingSetting ?? new RoundingSetting();
 
             foreach (var each in PricePartsCollection)
             {
@@ -234,7 +236,7 @@ namespace ReCalcPackagePrice.Models.Package
                         break;
                     case PricePartType.AdjustedByPercent:
                         // 割合調整値をすでに計算された額に加える。
-                        unitAmount += PriceCalculator.Rounding(unitAmount * decimal.Parse(each.Quantity), App.CurrentRoundingSetting.CalcuratedPricePosition, App.CurrentRoundingSetting.CalcuratedPriceType);
+                        unitAmount += PriceCalculator.Rounding(unitAmount * decimal.Parse(each.Quantity ?? "0"), setting.CalcuratedPricePosition, setting.CalcuratedPriceType);
                         break;
                     default:
                         // Expenses are rounded line by line with the current setting, while
@@ -242,8 +244,8 @@ namespace ReCalcPackagePrice.Models.Package
                         if (each.IsExpenses)
                         {
                             unitAmount += PriceCalculator.Rounding(decimal.Parse(each.Price) * decimal.Parse(each.Quantity),
-                                App.CurrentRoundingSetting.CalcuratedPricePosition,
-                                App.CurrentRoundingSetting.CalcuratedPriceType);
+                                setting.CalcuratedPricePosition,
+                                setting.CalcuratedPriceType);
                         }
                         else
                         {
@@ -253,8 +255,10 @@ namespace ReCalcPackagePrice.Models.Package
                 }
             }
 
-            // A BaseQuantity of zero throws DivideByZeroException, and it is zero until it is set.
-            // The result is not rounded.
+            // BaseQuantity is zero until it is set; there is nothing to divide by then, and the price
+            // is 0. The result is not rounded.
+            if (BaseQuantity == 0)
+                return 0;
             return (unitAmount + materialAmount + adjustingValue) / BaseQuantity;
         }
 
@@ -268,11 +272,12 @@ namespace ReCalcPackagePrice.Models.Package
 
         public IPricePart DeepClone()
         {
-            // MemberwiseClone shares the errors dictionary and the collection, so the list is
-            // swapped for copies of each part below. The new list has no Price notification
-            // handler.
+            // MemberwiseClone shares the errors dictionary and the collection, so both are swapped
+            // for copies below, and the new list raises the clone's Price as the constructor's does.
             var temp = (ConstructionPriceComposition)MemberwiseClone();
+            temp.errors = new Dictionary<string, string>(errors);
             temp.PricePartsCollection = DeepClone(PricePartsCollection);
+            temp.PricePartsCollection.CollectionChanged += (sender, e) => { temp.RaisePropertyChanged("Price"); };
             return temp;
         }
 
