@@ -40,7 +40,7 @@ namespace ReCalcPackagePrice.ViewModels
                 // A shape id above 10000 is treated as already carrying a surcharge offset. When
                 // neither surcharge is on in App, the id is passed through SetCorrectionValue
                 // before the definition is created, so the lookup uses the adjusted id.
-                if (IDs.ShapeId > 10000 && !(App.IsSnowCorrection | App.IsNightCorrection))
+                if (IDs.ShapeId > App.SnowCorrectionValue && !(App.IsSnowCorrection | App.IsNightCorrection))
                 {
                     IDs.ShapeId = pck::DefinitionCreator.SetCorrectionValue(IDs.ShapeId);
                 }

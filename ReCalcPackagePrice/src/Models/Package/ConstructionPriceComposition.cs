@@ -104,8 +104,8 @@ namespace ReCalcPackagePrice.Models.Package
                 // GetByteCount measures Shift_JIS bytes, so a full-width character counts as 2;
                 // the 8-byte limit allows 4 full-width or 8 half-width characters. A null value
                 // throws here.
-                if (shiftJisEnc.GetByteCount(_ShortName) > 8)
-                    SetError(String.Format("略称は半角{0}文字までです。(現在{1}文字)", 8, shiftJisEnc.GetByteCount(_ShortName)));
+                if (shiftJisEnc.GetByteCount(_ShortName) > StringMaxLength.ShortName)
+                    SetError(String.Format("略称は半角{0}文字までです。(現在{1}文字)", StringMaxLength.ShortName, shiftJisEnc.GetByteCount(_ShortName)));
                 else
                     ClearError();
                 RaisePropertyChanged("ShortName");
@@ -126,8 +126,8 @@ namespace ReCalcPackagePrice.Models.Package
                 if (_Name == value)
                     return;
                 _Name = value;
-                if (shiftJisEnc.GetByteCount(_Name) > 48)
-                    SetError(String.Format("名称は半角{0}文字までです。(現在{1}文字)", 48, shiftJisEnc.GetByteCount(_Name)));
+                if (shiftJisEnc.GetByteCount(_Name) > StringMaxLength.Name)
+                    SetError(String.Format("名称は半角{0}文字までです。(現在{1}文字)", StringMaxLength.Name, shiftJisEnc.GetByteCount(_Name)));
                 else
                     ClearError();
                 RaisePropertyChanged("Name");
@@ -150,8 +150,8 @@ namespace ReCalcPackagePrice.Models.Package
                 _Shape = value;
                 // The limit is 60 bytes, so 30 full-width characters pass and 31 fail. The message
                 // reuses the 名称 wording, but the error is stored under Shape.
-                if (shiftJisEnc.GetByteCount(_Shape) > 60)
-                    SetError(String.Format("名称は半角{0}文字までです。(現在{1}文字)", 60, shiftJisEnc.GetByteCount(_Shape)));
+                if (shiftJisEnc.GetByteCount(_Shape) > StringMaxLength.Shape)
+                    SetError(String.Format("名称は半角{0}文字までです。(現在{1}文字)", StringMaxLength.Shape, shiftJisEnc.GetByteCount(_Shape)));
                 else
                     ClearError();
                 RaisePropertyChanged("Shape");
