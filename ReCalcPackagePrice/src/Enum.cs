@@ -64,7 +64,7 @@ namespace ReCalcPackagePrice
 {
     public struct StringMaxLength
     {
-        public const int ShortName = 8; // 録音名
+        public const int ShortName = 8; // 略称
         public const int Name = 48; // 名称
         public const int Shape = 60; // 形状
         public const int UnitName = 6; // 単位

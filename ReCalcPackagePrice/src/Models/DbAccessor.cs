@@ -287,22 +287,22 @@ namespace ReCalcPackagePrice.Models
         /// <returns>テーブルオブジェクト</returns>
         public CategoryTable GetCategory(TypeId typeId, int categoryKey)
         {
-            int numOfDigits = 215;
+            int radix = 215;
 
             // Unpacks categoryKey as four base-215 digits, low to high: 細, 小, 中, 大. For example,
             // 大1 中2 小3 細4 packs to 1×215³ + 2×215² + 3×215 + 4 = 10031474. Each ID must be 0 to
             // 214 to round-trip, and 215⁴ still fits in an int.
-            int SaibunruiId = categoryKey % numOfDigits;
-            int Categorykey = categoryKey / numOfDigits;
+            int SaibunruiId = categoryKey % radix;
+            int remainingKey = categoryKey / radix;
 
-            int ShobunruiId = Categorykey % numOfDigits;
-            Categorykey /= numOfDigits;
+            int ShobunruiId = remainingKey % radix;
+            remainingKey /= radix;
 
-            int ChubunruiId = Categorykey % numOfDigits;
-            Categorykey /= numOfDigits;
+            int ChubunruiId = remainingKey % radix;
+            remainingKey /= radix;
 
             // The final modulo drops anything above the fourth digit.
-            int DaibunruiId = Categorykey % numOfDigits;
+            int DaibunruiId = remainingKey % radix;
 
             var category =
                 from x in dataContext.CategoryTable

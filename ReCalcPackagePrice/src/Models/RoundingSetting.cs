@@ -386,9 +386,9 @@ namespace ReCalcPackagePrice.Models
 		public RoundingType Type { get; set; }
 		public string Summary { get; set; }
 
-		public RoundingTypeMap(RoundingType pos, string summary)
+		public RoundingTypeMap(RoundingType type, string summary)
 		{
-			Type = pos;
+			Type = type;
 			Summary = summary;
 		}
 

@@ -35,23 +35,23 @@ namespace ReCalcPackagePrice.UserControls
         /// The default Composition is created once at registration, so every control that never
         /// sets SelectedCompositionItem shares that same instance.
         /// </summary>
-        public static readonly DependencyProperty SelectedItemProperty =
+        public static readonly DependencyProperty SelectedCompositionItemProperty =
             DependencyProperty.Register("SelectedCompositionItem", typeof(Composition),
             typeof(PackageCompositionControl), new PropertyMetadata(new Composition(), OnChange));
 
         public Composition SelectedCompositionItem
         {
-            set { this.SetValue(SelectedItemProperty, value); }
-            get { return (Composition)this.GetValue(SelectedItemProperty); }
+            set { this.SetValue(SelectedCompositionItemProperty, value); }
+            get { return (Composition)this.GetValue(SelectedCompositionItemProperty); }
         }
 
         private static void OnChange(DependencyObject obj, DependencyPropertyChangedEventArgs e)
         {
-            var pw = obj as PackageCompositionControl;
+            var control = obj as PackageCompositionControl;
             // Changes raised on any other DependencyObject type are ignored.
-            if (pw == null) { return; }
+            if (control == null) { return; }
             // SetCurrentValue keeps a binding on the property, which SetValue would replace.
-            pw.SetCurrentValue(SelectedItemProperty, e.NewValue);
+            control.SetCurrentValue(SelectedCompositionItemProperty, e.NewValue);
         }
     }
 }

@@ -224,7 +224,7 @@ namespace ReCalcPackagePrice.ViewModels
 
         /// <summary>
         /// クローズ処理を行うかを示す値を取得します。
-        /// trueは行うことを指Vします。
+        /// trueは行うことを指します。
         /// </summary>
         public bool NeedsShutdown
         {
