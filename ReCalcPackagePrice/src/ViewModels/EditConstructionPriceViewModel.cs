@@ -169,23 +169,22 @@ namespace ReCalcPackagePrice.ViewModels {
 
 			var msg = new Livet.Messaging.TransitionMessage(typeof(Views.SelectPriceWindow), vm, TransitionMode.Modal);
 			Messenger.Raise(msg);
-			var vm1 = msg.TransitionViewModel as SelectPriceViewModel;
 			// Declining the selector leaves the part unchanged.
-			if (vm1.DialogResult == false)
+			if (vm.DialogResult == false)
 				return;
-			IPricePart tmp = null;
+			IPricePart newPart = null;
 			// A 損料 price asks which basis to use; its 単価種類ID goes to the recalculation. The
 			// name is read through a new accessor, as the selector's one is disposed.
 			int sonryoType = -1;
 			using (var acc = DbAccessor.GetInstance())
-				if (acc.GetName(vm1.SelectedShape.種別ID, vm1.SelectedShape.分類ID, vm1.SelectedShape.名称ID).単価ID == UsablePriceTypeId.SonryoTanka) {
+				if (acc.GetName(vm.SelectedShape.種別ID, vm.SelectedShape.分類ID, vm.SelectedShape.名称ID).単価ID == UsablePriceTypeId.SonryoTanka) {
 					var svm = new SelectSonryoTypeViewModel();
 					Messenger.Raise(new TransitionMessage(typeof(Views.SelectSonryoTypeWindow), svm, TransitionMode.Modal));
 					if (!svm.DialogResult)
 						return;
 					sonryoType = svm.SelectedValue;
 				}
-			var r = RegionalIdRecalculator.Calculate(vm1.SelectedShape.種別ID, vm1.SelectedShape.分類ID, vm1.SelectedShape.名称ID, sonryoType);
+			var r = RegionalIdRecalculator.Calculate(vm.SelectedShape.種別ID, vm.SelectedShape.分類ID, vm.SelectedShape.名称ID, sonryoType);
 			// Without a regional id no replacement is built and the part stays as it is.
 			int regionalId = 0;
 			if (r != null)
@@ -193,19 +192,19 @@ namespace ReCalcPackagePrice.ViewModels {
 			else
 				return;
 			using (var acc = DbAccessor.GetInstance()) {
-				switch (vm1.SelectedShape.種別ID) {
+				switch (vm.SelectedShape.種別ID) {
 					case TypeId.KisoTanka:
-						tmp = DefinitionCreator.GetUnitPriceComposition(vm1.SelectedShape.種別ID, vm1.SelectedShape.分類ID, vm1.SelectedShape.名称ID, vm1.SelectedShape.形状ID, regionalId, acc) as UnitPriceComposition;
+						newPart = DefinitionCreator.GetUnitPriceComposition(vm.SelectedShape.種別ID, vm.SelectedShape.分類ID, vm.SelectedShape.名称ID, vm.SelectedShape.形状ID, regionalId, acc);
 						break;
 					case TypeId.SekoTanka:
-						tmp = DefinitionCreator.GetConstructionPriceComposition(vm1.SelectedShape.種別ID, vm1.SelectedShape.分類ID, vm1.SelectedShape.名称ID, vm1.SelectedShape.形状ID, acc);
+						newPart = DefinitionCreator.GetConstructionPriceComposition(vm.SelectedShape.種別ID, vm.SelectedShape.分類ID, vm.SelectedShape.名称ID, vm.SelectedShape.形状ID, acc);
 						break;
 				}
 			}
 			// The new part keeps the quantity of the part it replaces.
-			tmp.Quantity = parameter.Quantity;
+			newPart.Quantity = parameter.Quantity;
 			var i = this.ConstructionPriceComposition.PricePartsCollection.IndexOf(parameter);
-			this.ConstructionPriceComposition.PricePartsCollection[i] = tmp;
+			this.ConstructionPriceComposition.PricePartsCollection[i] = newPart;
 			this.RaisePropertyChanged(() => ConstructionPriceComposition);
 			this.RaisePropertyChanged(() => Price);
 		}

@@ -441,7 +441,7 @@ namespace ReCalcPackagePrice.ViewModels
                                                                        originalShapeId,
                                                                        localRegionId,
                                                                        dba
-                                                                       ) as pck::UnitPriceComposition;
+                                                                       );
                             break;
                         case TypeId.SekoTanka:
                             newPart = pck::DefinitionCreator.GetConstructionPriceComposition(tvm.SelectedShape.種別ID,

@@ -105,18 +105,11 @@ namespace ReCalcPackagePrice.Models.Package
         private IPricePart _EstimatePrice;
 
         /// <summary>
-        /// The type check makes the later null check always pass; in the end this is reference
-        /// equality from the base class.
+        /// After the type check this is reference equality from the base class.
         /// </summary>
         public override bool Equals(object obj)
         {
             if (obj == null || GetType() != obj.GetType())
-            {
-                return false;
-            }
-
-            var temp = obj as Composition;
-            if (temp == null)
             {
                 return false;
             }

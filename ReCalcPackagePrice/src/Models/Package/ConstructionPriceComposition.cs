@@ -182,10 +182,8 @@ namespace ReCalcPackagePrice.Models.Package
             // Price is computed each time it is read from the current parts, and writes to it are
             // ignored.
             get { return CalculatePrice().ToString() ; }
-            set { dummy = value; }
+            set { }
         }
-
-        private string dummy;
 
         /// <summary>
         /// 数量
